@@ -4,8 +4,8 @@ public class barb : MonoBehaviour {
 
     void OnCollisionEnter(Collision col) {
         // A barb touching a barb becomes "poop"; anything else makes it "wallT1", which the wrench
-        // can upgrade.
-        if(col.gameObject.tag == "barb") {
+        // can upgrade. The other barb may have turned "poop" already in the same step.
+        if(col.gameObject.tag == "barb" || col.gameObject.tag == "poop") {
             this.gameObject.tag = "poop";
         }
         else {

@@ -91,9 +91,12 @@ public class buildGen : MonoBehaviour {
     public bool cs = false;
 
     void Start () {
-    // smallLoan is static and survives scene loads, so every load resets the starting balance
-    // here.
+    // The game's state is static and survives scene loads, so every load resets the starting
+    // balance, the wave, the game-over lock and the deposits here.
     smallLoan = 1000000;
+    waveNumber = 0;
+    gameOverLock = false;
+    govDep = 0;
     }
 	
 	void Update () {
@@ -309,13 +312,12 @@ public class buildGen : MonoBehaviour {
             if(mexCnt2 > 15) {
                 mexCnt2 = 15;
             }
-            // Everything below sits inside the wave-20 check, so vans and the wave-16 test only
-            // take effect from wave 20 onward.
             if(waveNumber >= 20) { 
                 mexCnt3 = multiplyer - 5;
                 if(mexCnt3 > 10) {
                     mexCnt3 = 10;
                 }
+            }
                 if(waveNumber >= 16) { 
                     vanCnt = multiplyer - 15;
                     if(vanCnt > 1) {
@@ -336,7 +338,6 @@ public class buildGen : MonoBehaviour {
                         }
                     }
                 }
-            }
         }
         // Each loop spawns exactly its count; zero or a negative count spawns nothing. All
         // crossers start at x -150, y 1, with z uniform in [-126, 344).

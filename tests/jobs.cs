@@ -72,8 +72,9 @@ public class jobs : play {
     public void BarbWireTurnsAndTakesATagOnTouch() {
         string laid = Run("key 4", "aim 0 0 5", "click", "aim 0 0 8", "click", "frames 1", "touch barb barb", "list");
         Assert.Contains("barb1(Clone) poop (0, 0, 5) 90", laid);
-        Assert.Contains("barb1(Clone) wallT1 (0, 0, 8) 90", laid);
-        Assert.Contains("wallT3(Clone) wallT3 (0, -5, 8)", Run("key 6", "aim 0 0 8", "click", "list"));
+        Assert.Contains("barb1(Clone) poop (0, 0, 8) 90", laid);
+        Assert.Contains("barb1(Clone) wallT1 (0, 0, 5) 90", Run("touch poop Untagged", "list"));
+        Assert.Contains("wallT3(Clone) wallT3 (0, -5, 5)", Run("key 6", "aim 0 0 5", "click", "list"));
     }
 
     [Fact]
@@ -119,6 +120,7 @@ public class jobs : play {
         Assert.Contains("load title-screen", Run("key return"));
         Assert.False(buildGen.gameOverLock);
         Assert.Equal(0, buildGen.smallLoan);
+        Assert.Contains("\"Wave:0\"", Run("load border", "frames 1", "show"));
     }
 
     [Fact]
@@ -129,8 +131,13 @@ public class jobs : play {
         menu = Run("button off", "frames 1", "show");
         Assert.Contains("active: wallTHOLD canvas", menu);
         Assert.Contains("cursor: Locked visible False", menu);
+        buildGen.waveNumber = 12;
+        buildGen.gameOverLock = true;
         Assert.Contains("load title-screen", Run("button mm"));
-        Assert.Contains("quit", Run("load border", "button ext"));
+        string next = Run("load border", "frames 1", "show");
+        Assert.Contains("\"Wave:0\"", next);
+        Assert.DoesNotContain("gameover", next);
+        Assert.Contains("quit", Run("button ext"));
         Assert.True(Application.hasQuit);
     }
 
@@ -154,7 +161,7 @@ public class jobs : play {
         Run("key 1", "aim 0 0 5", "click", "frames 1");
         Assert.Equal(1500000, saveStats.money);
         string folder = Directory.CreateTempSubdirectory().FullName;
-        Start(folder, "border", "frames 1000", "touch Player mexican1", "frames 1", "load h", "key 2", "aim 0 0 5", "click 1001", "frames 1");
+        Start(folder, "border", "frames 1000", "touch Player mexican1", "frames 1", "load h", "frames 1000", "key 2", "aim 0 0 5", "click 1001", "frames 1");
         string next = Start(folder, "border", "frames 1", "show");
         Assert.Contains("\"Highest $1020000\"", next);
         Assert.Contains("\"Highest Wave Amt: 2\"", next);

@@ -7,21 +7,23 @@ public class rules : play {
     [Theory]
     [InlineData(14, 14, 0, 0, 0, 0, 0)]
     [InlineData(15, 15, 12, 0, 0, 0, 0)]
-    [InlineData(19, 19, 15, 0, 0, 0, 0)]
+    [InlineData(19, 19, 15, 0, 1, 0, 0)]
     [InlineData(20, 20, 15, 10, 1, 1, 0)]
     [InlineData(26, 20, 15, 10, 1, 5, 1)]
     public void WaveTableSpawnsItsCounts(int wave, int mexican1, int mexican2, int mexican3, int vans, int isis, int drugs) {
+        Run("frames 1");
         buildGen.waveNumber = wave - 1;
-        Run("frames 1000");
+        Run("frames 999");
         string[] crossers = { "mexican1", "mexican2", "mexican3", "van1", "isis1", "drugs1" };
         Assert.Equal(new[] { mexican1, mexican2, mexican3, vans, isis, drugs }, crossers.Select(Count));
     }
 
     [Fact]
     public void AfterGameOverWavesStillSpawnButNeitherRiseNorPay() {
+        Run("frames 1");
         buildGen.waveNumber = 1;
         buildGen.gameOverLock = true;
-        string shown = Run("frames 1000", "touch Player mexican1", "show");
+        string shown = Run("frames 999", "touch Player mexican1", "show");
         Assert.Contains("\"Wave:1\"", shown);
         Assert.Equal(1, Count("mexican1"));
         Assert.Contains("\"$1000000\"", shown);
@@ -68,13 +70,17 @@ public class rules : play {
         Assert.Contains(" gameover", Run("frames 1", "show"));
         Assert.Equal(9, PlayerPrefs.GetInt("waveNum"));
         Run("load border", "frames 1");
+        buildGen.waveNumber = 12;
+        buildGen.smallLoan = -1;
+        Run("frames 1");
         Assert.Equal(12, PlayerPrefs.GetInt("waveNum"));
     }
 
     [Fact]
     public void LevelHHandsOutInsteadOfBuilding() {
+        Run("load h", "frames 1");
         buildGen.waveNumber = 25;
-        string shown = Run("load h", "key 1", "aim 0 0 5", "click", "show");
+        string shown = Run("key 1", "aim 0 0 5", "click", "show");
         Assert.Contains("\"Handouts\"", shown);
         Assert.Contains("active: m4 canvas", shown);
         Assert.DoesNotContain("Highest", shown);

@@ -345,37 +345,37 @@ public class buildGen : MonoBehaviour {
         while (i <= mexCnt) {
         i++;
         randyZ = Random.Range(-126f, 344f);
-        GameObject projectile = (GameObject)GameObject.Instantiate(mexican1, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
+        GameObject.Instantiate(mexican1, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
         }
         i = 1;
         while (i <= mexCnt2) {
         i++;
         randyZ = Random.Range(-126f, 344f);
-        GameObject projectile2 = (GameObject)GameObject.Instantiate(mexican2, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
+        GameObject.Instantiate(mexican2, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
         }
         i = 1;
         while (i <= mexCnt3) {
         i++;
         randyZ = Random.Range(-126f, 344f);
-        GameObject projectile3 = (GameObject)GameObject.Instantiate(mexican3, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
+        GameObject.Instantiate(mexican3, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
         }
         i = 1;
         while (i <= vanCnt) {
         i++;
         randyZ = Random.Range(-126f, 344f);
-        GameObject projectile4 = (GameObject)GameObject.Instantiate(van1, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
+        GameObject.Instantiate(van1, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
         }
         i = 1;
         while (i <= isisCnt) {
         i++;
         randyZ = Random.Range(-126f, 344f);
-        GameObject projectile5 = (GameObject)GameObject.Instantiate(isis1, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
+        GameObject.Instantiate(isis1, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
         }
         i = 1;
         while (i <= drugsCnt) {
         i++;
         randyZ = Random.Range(-126f, 344f);
-        GameObject projectile6 = (GameObject)GameObject.Instantiate(drugs1, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
+        GameObject.Instantiate(drugs1, new Vector3(-150f, 1f, randyZ), Quaternion.identity);
         }
         i = 0;
     }
@@ -391,7 +391,7 @@ public class buildGen : MonoBehaviour {
                 // Fences land 1 unit above the hit point and cost 1000.
                 if (Physics.Raycast(ray, out hit, 50f)) {
                 if(smallLoan >= wallT2P) {
-                GameObject projectile = (GameObject)GameObject.Instantiate(fence1, new Vector3(hit.point.x, hit.point.y + 1f, hit.point.z), Quaternion.identity);
+                GameObject.Instantiate(fence1, new Vector3(hit.point.x, hit.point.y + 1f, hit.point.z), Quaternion.identity);
                 smallLoan -= wallT2P;
                 spend(wallT2P);
                 playSound2();
@@ -407,14 +407,14 @@ public class buildGen : MonoBehaviour {
                 {
                 // The cop spawns 5 units above the player with no raycast and costs 50000.
                 if(smallLoan >= 50000) {
-                GameObject projectile = (GameObject)GameObject.Instantiate(police1, new Vector3(transform.position.x + 0.3f, transform.position.y + 5f, transform.position.z), Quaternion.identity);
+                GameObject.Instantiate(police1, new Vector3(transform.position.x + 0.3f, transform.position.y + 5f, transform.position.z), Quaternion.identity);
                 smallLoan -= 50000;
                 spend(50000);
                 playSoundPolice();
                 }
                 }
                 else if (Physics.Raycast(ray, out hit, 50f)) {
-                GameObject projectile = (GameObject)GameObject.Instantiate(spring1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
+                GameObject.Instantiate(spring1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
                 smallLoan -= 1000;
                 spend(1000);
                 }
@@ -423,7 +423,7 @@ public class buildGen : MonoBehaviour {
                 if(Application.loadedLevelName != "h") {
             if (Physics.Raycast(ray, out hit, 100f)) {
                 if(smallLoan >= springP) {
-                GameObject projectile = (GameObject)GameObject.Instantiate(spring1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
+                GameObject.Instantiate(spring1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
                 smallLoan -= springP;
                 spend(springP);
                 }
@@ -435,7 +435,7 @@ public class buildGen : MonoBehaviour {
                 if(Application.loadedLevelName != "h") {
             if (Physics.Raycast(ray, out hit, 100f)) {
                 if(smallLoan >= barbP) {
-                GameObject projectile2 = (GameObject)GameObject.Instantiate(barb1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
+                GameObject.Instantiate(barb1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
                 smallLoan -= barbP;
                 spend(barbP);
                 }
@@ -450,8 +450,8 @@ public class buildGen : MonoBehaviour {
                 if(smallLoan >= bullet) {
                     muzzleflash.SetActive(true);
                     playShot();
-                    GameObject projectile3 = (GameObject)GameObject.Instantiate(bulletHIT, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
-                    GameObject projectile2 = (GameObject)GameObject.Instantiate(bullet1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
+                    GameObject.Instantiate(bulletHIT, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
+                    GameObject.Instantiate(bullet1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
                     smallLoan -= bullet;
                     spend(bullet);
                 }
@@ -471,13 +471,13 @@ public class buildGen : MonoBehaviour {
                     // returns to 0.
                     cycleNum++;
                     if (cycleNum == 1) {
-                        GameObject projectile2 = (GameObject)GameObject.Instantiate(wallT1B, new Vector3(hit.transform.position.x , hit.transform.position.y + 4f, hit.transform.position.z), Quaternion.identity);
+                        GameObject.Instantiate(wallT1B, new Vector3(hit.transform.position.x , hit.transform.position.y + 4f, hit.transform.position.z), Quaternion.identity);
                     }
                     else if (cycleNum == 2) {
-                        GameObject projectile2 = (GameObject)GameObject.Instantiate(wallT1R, new Vector3(hit.transform.position.x , hit.transform.position.y + 4f, hit.transform.position.z), Quaternion.identity);
+                        GameObject.Instantiate(wallT1R, new Vector3(hit.transform.position.x , hit.transform.position.y + 4f, hit.transform.position.z), Quaternion.identity);
                     }
                     else if(cycleNum == 3) {
-                        GameObject projectile3 = (GameObject)GameObject.Instantiate(wallT1W, new Vector3(hit.transform.position.x , hit.transform.position.y + 4f, hit.transform.position.z), Quaternion.identity);
+                        GameObject.Instantiate(wallT1W, new Vector3(hit.transform.position.x , hit.transform.position.y + 4f, hit.transform.position.z), Quaternion.identity);
                         cycleNum = 0;
                     }
                     smallLoan -= wallT1P;
@@ -492,7 +492,7 @@ public class buildGen : MonoBehaviour {
                 if(smallLoan >= wallT3P) {
                     cycleNum++;
                     // Placed 5 units below the old wall's position.
-                    GameObject projectile2 = (GameObject)GameObject.Instantiate(wallT3, new Vector3(hit.transform.position.x , hit.transform.position.y - 5f, hit.transform.position.z), Quaternion.identity);
+                    GameObject.Instantiate(wallT3, new Vector3(hit.transform.position.x , hit.transform.position.y - 5f, hit.transform.position.z), Quaternion.identity);
                     // Resets the rotation, so the next wallT2 upgrade starts again at wallT1B.
                     cycleNum = 0;
                     smallLoan -= wallT3P;
@@ -506,7 +506,7 @@ public class buildGen : MonoBehaviour {
             else if(hit.collider.gameObject.tag == "wallT3") {
                 if(smallLoan >= wallT4P) {
                     cycleNum++;
-                    GameObject projectile3 = (GameObject)GameObject.Instantiate(wallT4, new Vector3(hit.transform.position.x , hit.transform.position.y, hit.transform.position.z), Quaternion.identity);
+                    GameObject.Instantiate(wallT4, new Vector3(hit.transform.position.x , hit.transform.position.y, hit.transform.position.z), Quaternion.identity);
                     cycleNum = 0;
                     smallLoan -= wallT4P;
                     spend(wallT4P);

@@ -105,8 +105,7 @@ public class buildGen : MonoBehaviour {
     // One-shot request set elsewhere. It is cleared after playing, so the sound starts once per
     // request.
     if(playDreg) {
-        AudioSource audio2 = a12.gameObject.GetComponent<AudioSource>();
-        audio2.Play();
+        a12.GetComponent<AudioSource>().Play();
         playDreg = false;
     }
     if(Input.GetKeyDown("space")) {
@@ -524,8 +523,7 @@ public class buildGen : MonoBehaviour {
 }
 
 void playShot() {
-    AudioSource audio = a10.gameObject.GetComponent<AudioSource>();
-    audio.Play();
+    a10.GetComponent<AudioSource>().Play();
 }
 
     void OnCollisionEnter(Collision col) {
@@ -549,8 +547,7 @@ void playShot() {
             else {
                 if(slotNum == 0) {
                     govDep += 1;
-                    AudioSource audio = a1.gameObject.GetComponent<AudioSource>();
-                    audio.Play();
+                    a1.GetComponent<AudioSource>().Play();
                     Destroy(col.gameObject);
                 }
             }
@@ -566,8 +563,7 @@ void playShot() {
             else {
                 if(slotNum == 0) {
                     govDep += 1;
-                    AudioSource audio2 = a1.gameObject.GetComponent<AudioSource>();
-                    audio2.Play();
+                    a1.GetComponent<AudioSource>().Play();
                     Destroy(col.gameObject);
                 }
             }
@@ -583,8 +579,7 @@ void playShot() {
             else {
                 if(slotNum == 0) {
                     govDep += 1;
-                    AudioSource audio3 = a1.gameObject.GetComponent<AudioSource>();
-                    audio3.Play();
+                    a1.GetComponent<AudioSource>().Play();
                     Destroy(col.gameObject);
                 }
             }
@@ -593,16 +588,14 @@ void playShot() {
             if(Application.loadedLevelName == "h") {
                 if(slotNum == 0) {
                 govDep += 5;
-                AudioSource audio4 = a1.gameObject.GetComponent<AudioSource>();
-                audio4.Play();
+                a1.GetComponent<AudioSource>().Play();
                 Destroy(col.gameObject);
                 }
             }
         }
         else if(col.gameObject.tag == "drugs" && !gameOverLock && Application.loadedLevelName == "h" && slotNum == 0) {
             govDep += 10;
-            AudioSource audio6 = a1.gameObject.GetComponent<AudioSource>();
-            audio6.Play();
+            a1.GetComponent<AudioSource>().Play();
             Destroy(col.gameObject);
         }
     }
@@ -625,10 +618,10 @@ void playShot() {
     public void playSound() {
         // The int overload of Random.Range excludes the max, so this picks 1 to 4.
         int randy = Mathf.FloorToInt(Random.Range(1, 5));
-        AudioSource audio = a1.gameObject.GetComponent<AudioSource>();
-        AudioSource audio2 = a2.gameObject.GetComponent<AudioSource>();
-        AudioSource audio3 = a3.gameObject.GetComponent<AudioSource>();
-        AudioSource audio4 = a4.gameObject.GetComponent<AudioSource>();
+        AudioSource audio = a1.GetComponent<AudioSource>();
+        AudioSource audio2 = a2.GetComponent<AudioSource>();
+        AudioSource audio3 = a3.GetComponent<AudioSource>();
+        AudioSource audio4 = a4.GetComponent<AudioSource>();
         switch(randy) {
             case 1:
             audio.Play();
@@ -646,10 +639,10 @@ void playShot() {
     }
     void playSound2() {
         int randy = Mathf.FloorToInt(Random.Range(1, 5));
-        AudioSource audio5 = a5.gameObject.GetComponent<AudioSource>();
-        AudioSource audio6 = a6.gameObject.GetComponent<AudioSource>();
-        AudioSource audio7 = a7.gameObject.GetComponent<AudioSource>();
-        AudioSource audio8 = a8.gameObject.GetComponent<AudioSource>();
+        AudioSource audio5 = a5.GetComponent<AudioSource>();
+        AudioSource audio6 = a6.GetComponent<AudioSource>();
+        AudioSource audio7 = a7.GetComponent<AudioSource>();
+        AudioSource audio8 = a8.GetComponent<AudioSource>();
         switch(randy) {
             case 1:
             audio5.Play();
@@ -669,7 +662,7 @@ void playShot() {
     void playSoundPolice() {
         // Range(1, 2) always returns 1, so a9 always plays.
         int randy = Mathf.FloorToInt(Random.Range(1, 2));
-        AudioSource audio9 = a9.gameObject.GetComponent<AudioSource>();
+        AudioSource audio9 = a9.GetComponent<AudioSource>();
         switch(randy) {
             case 1:
             audio9.Play();

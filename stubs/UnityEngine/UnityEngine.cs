@@ -41,7 +41,6 @@ namespace UnityEngine {
         internal List<Component> components = new List<Component>();
 
         public GameObject(string name) { this.name = name; }
-        public GameObject gameObject => this;
         public void SetActive(bool value) { activeSelf = value; }
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 

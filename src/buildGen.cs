@@ -617,7 +617,7 @@ void playShot() {
     }
     public void playSound() {
         // The int overload of Random.Range excludes the max, so this picks 1 to 4.
-        int randy = Mathf.FloorToInt(Random.Range(1, 5));
+        int randy = Random.Range(1, 5);
         AudioSource audio = a1.GetComponent<AudioSource>();
         AudioSource audio2 = a2.GetComponent<AudioSource>();
         AudioSource audio3 = a3.GetComponent<AudioSource>();
@@ -638,7 +638,7 @@ void playShot() {
         }
     }
     void playSound2() {
-        int randy = Mathf.FloorToInt(Random.Range(1, 5));
+        int randy = Random.Range(1, 5);
         AudioSource audio5 = a5.GetComponent<AudioSource>();
         AudioSource audio6 = a6.GetComponent<AudioSource>();
         AudioSource audio7 = a7.GetComponent<AudioSource>();
@@ -661,7 +661,7 @@ void playShot() {
 
     void playSoundPolice() {
         // Range(1, 2) always returns 1, so a9 always plays.
-        int randy = Mathf.FloorToInt(Random.Range(1, 2));
+        int randy = Random.Range(1, 2);
         AudioSource audio9 = a9.GetComponent<AudioSource>();
         switch(randy) {
             case 1:
@@ -736,7 +736,7 @@ void playShot() {
         GUI.Label(new Rect(0, 500, 100, 800), "Highest $" + saveStats.money, customGUIStyle);
         }
         // Seconds since the last wave, wrapped at 60.
-        GUI.Label(new Rect(0, 0, 100, 800), string.Empty+timecountI.ToString(), customGUIStyle);
+        GUI.Label(new Rect(0, 0, 100, 800), timecountI.ToString(), customGUIStyle);
         GUI.Label(new Rect(0, 70, 100, 800), "Wave:"+waveNumber, customGUIStyle);
         if(Application.loadedLevelName != "h") {
         if(slotNum == 0) {

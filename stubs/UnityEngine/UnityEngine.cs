@@ -178,10 +178,6 @@ namespace UnityEngine {
         public static int Range(int min, int max) => random.Next(min, max);
     }
 
-    public static class Mathf {
-        public static int FloorToInt(float f) => (int)Math.Floor(f);
-    }
-
     public struct Vector3 {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }

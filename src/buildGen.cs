@@ -42,7 +42,7 @@ public class buildGen : MonoBehaviour {
 
     int springP = 5000;
     int barbP = 10;
-    int bullet = 3;
+    int bulletP = 3;
     int wallT2P = 1000;
     int wallT1P = 10000;
     int wallT3P = 100000;
@@ -67,7 +67,7 @@ public class buildGen : MonoBehaviour {
 	int drugsCntUp = 0;
     public static int smallLoan = 1000000;
     static int spendS = 0;
-    static int spendS2 = 0;
+    static int earnS = 0;
     int timerM = 0;
     int timerM2 = 0;
     static bool booM = false;
@@ -446,13 +446,13 @@ public class buildGen : MonoBehaviour {
             // Each shot costs 3 and spawns the hit effect and bullet1 at the hit point, up to
             // 10000 units away.
             if (Physics.Raycast(ray, out hit, 10000f)) {
-                if(smallLoan >= bullet) {
+                if(smallLoan >= bulletP) {
                     muzzleflash.SetActive(true);
                     playShot();
                     GameObject.Instantiate(bulletHIT, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
                     GameObject.Instantiate(bullet1, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
-                    smallLoan -= bullet;
-                    spend(bullet);
+                    smallLoan -= bulletP;
+                    spend(bulletP);
                 }
             }
                 }
@@ -604,7 +604,7 @@ void playShot() {
     /// </summary>
     public static void earn(int amt) {
         if(!gameOverLock) { 
-        spendS2 = amt;
+        earnS = amt;
         booM2 = true;
         }
     }
@@ -694,23 +694,23 @@ void playShot() {
 		{
             customGUIStyle.fontSize = 100;
         customGUIStyle.normal.textColor = Color.red;
-        string strrr = "gameover";
+        string gameOverText = "gameover";
         // Offsets use the length of "gameover" (8), so the title sits 240 px left of center and 88
         // px above it.
-        GUI.Label(new Rect(Screen.width / 2 - ((strrr.Length)*30), Screen.height / 2 - ((strrr.Length)*11), 100, 800), " " + "gameover", customGUIStyle);
+        GUI.Label(new Rect(Screen.width / 2 - ((gameOverText.Length)*30), Screen.height / 2 - ((gameOverText.Length)*11), 100, 800), " " + "gameover", customGUIStyle);
         customGUIStyle.fontSize = 30;
         customGUIStyle.normal.textColor = Color.white;
-            GUI.Label(new Rect(Screen.width / 2 - ((strrr.Length)*6), Screen.height / 2, 100, 800), "press enter to restart", customGUIStyle);
+            GUI.Label(new Rect(Screen.width / 2 - ((gameOverText.Length)*6), Screen.height / 2, 100, 800), "press enter to restart", customGUIStyle);
             customGUIStyle.fontSize = 100;
             customGUIStyle.normal.textColor = Color.white;
             if(Application.loadedLevelName != "h")
             {
-                GUI.Label(new Rect(Screen.width / 2 - ((strrr.Length)*45), Screen.height / 2 + 100, 100, 800), "Press 'T' to read", customGUIStyle);
-                GUI.Label(new Rect(Screen.width / 2 - ((strrr.Length)*90), Screen.height / 2 + 200, 100, 800), "Trump's Immigration Reform Plan", customGUIStyle);
+                GUI.Label(new Rect(Screen.width / 2 - ((gameOverText.Length)*45), Screen.height / 2 + 100, 100, 800), "Press 'T' to read", customGUIStyle);
+                GUI.Label(new Rect(Screen.width / 2 - ((gameOverText.Length)*90), Screen.height / 2 + 200, 100, 800), "Trump's Immigration Reform Plan", customGUIStyle);
             }
             else {
-                GUI.Label(new Rect(Screen.width / 2 - ((strrr.Length)*45), Screen.height / 2 + 100, 100, 800), "Press 'H' to read", customGUIStyle);
-                GUI.Label(new Rect(Screen.width / 2 - ((strrr.Length)*90), Screen.height / 2 + 200, 100, 800), "Hillary's Immigration Reform Plan", customGUIStyle);
+                GUI.Label(new Rect(Screen.width / 2 - ((gameOverText.Length)*45), Screen.height / 2 + 100, 100, 800), "Press 'H' to read", customGUIStyle);
+                GUI.Label(new Rect(Screen.width / 2 - ((gameOverText.Length)*90), Screen.height / 2 + 200, 100, 800), "Hillary's Immigration Reform Plan", customGUIStyle);
             }
         // GUI.color is global, so every label drawn after this is tinted.
         GUI.color = new Color(0f, 0f, 0f, 0.5f);
@@ -815,7 +815,7 @@ void playShot() {
         GUI.Label(new Rect(0, 210, 100, 800), "$"+smallLoan, customGUIStyle);
         customGUIStyle.fontSize = 40;
         if(booM2) {
-            GUI.Label(new Rect(Screen.width / 2, Screen.height / 2, 100, 800), "+$"+spendS2, customGUIStyle);
+            GUI.Label(new Rect(Screen.width / 2, Screen.height / 2, 100, 800), "+$"+earnS, customGUIStyle);
             timerM2++;
             // Counts OnGUI calls, not frames. OnGUI can run more than once per frame, so the popup
             // lasts at most 100 frames.
